@@ -134,9 +134,10 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random source = new System.Random(0);
+		static System.Random source = new System.Random();
 
-		// Setting the seed makes the numbers that follow repeat.
+		// Unseeded, each run rolls differently, as in Unity; setting the seed makes the numbers
+		// that follow repeat.
 		public static int seed { set { source = new System.Random(value); } }
 
 		// The upper bound is excluded, as in Unity's int form.
