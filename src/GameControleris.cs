@@ -327,7 +327,7 @@ public class GameControleris : MonoBehaviour
 		for (int i = 0; i < zaidejai.Length; i++)
 		{
 			int greitis = zaidejuGreitis;
-			startZaidejuPinigai[i] = ZaidejuPinigai[i];
+			startZaidejuPinigai[i] = ZaidejuPinigai[i + 1];
 			AiRinkimai component = (AiRinkimai)zaidejai[i].GetComponent(typeof(AiRinkimai));
 			component.Setup(zaidejuSpalva[i + 1], i, ZmogusZaidejas[i], zaidejai, KortuPaveikslelis, KortuPaveikslelisNew, ekranoIndeksas, ManoSkin, ZaidimoVeiksmuKainos, ArMinosAuga, ekranoKordinates);
 			if (!ZmogusZaidejas[i])
@@ -371,7 +371,7 @@ public class GameControleris : MonoBehaviour
 			if ((bool)zaidejai[j])
 			{
 				UnityEngine.Object.Destroy(zaidejai[j].gameObject);
-				ZaidejuPinigai[j] = startZaidejuPinigai[j];
+				ZaidejuPinigai[j + 1] = startZaidejuPinigai[j];
 			}
 		}
 		SukurtiZaidejus(ZaidejuSkacius);
