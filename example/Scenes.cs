@@ -129,8 +129,8 @@ public static class Scenes
 		game.kauliukas = dice.gameObject;
 		game.ZaidejoTemplate = Engine.Template(player).transform;
 		game.zaidejoPaveikslelis = Cards("player_1", "player_2", "player_3", "player_4", "player_5");
-		game.KortuPaveikslelis = Cards("old_build", "old_trap", "old_money", "old_skip", "lap_bonus", "old_unused",
-			"toll", "idol_blast", "trap_blast", "plus_tile", "first_tile", "minus_tile");
+		game.KortuPaveikslelis = Cards("old_build", "old_trap", "old_money", "old_skip", "lap_bonus", "empty_tile",
+			"office_toll", "idol", "office_trap", "plus_tile", "first_tile", "minus_tile");
 		game.KortuPaveikslelisNew = BoardCards();
 		game.ekranoKordinates = new[] { new Vector2(10, 10), new Vector2(6, 2) };
 		game.ekranoIndeksas = 3;

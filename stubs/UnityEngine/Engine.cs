@@ -59,7 +59,6 @@ namespace UnityEngine
 			objects.Clear();
 			routines.Clear();
 			doomed.Clear();
-			Time.time = 0;
 			frame = 0;
 			levelToLoad = -1;
 			QuitRequested = false;
@@ -72,7 +71,7 @@ namespace UnityEngine
 		public static void Step()
 		{
 			frame++;
-			Time.time += Time.deltaTime;
+			Time.time = (float)(frame * (double)Time.deltaTime);
 			var live = new List<MonoBehaviour>();
 			foreach (var go in objects.ToArray())
 				foreach (var b in go.Behaviours()) live.Add(b);
