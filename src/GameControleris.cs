@@ -328,6 +328,10 @@ public class GameControleris : MonoBehaviour
 		{
 			int greitis = zaidejuGreitis;
 			startZaidejuPinigai[i] = ZaidejuPinigai[i + 1];
+			if (!zaidejai[i])
+			{
+				continue;
+			}
 			AiRinkimai component = (AiRinkimai)zaidejai[i].GetComponent(typeof(AiRinkimai));
 			component.Setup(zaidejuSpalva[i + 1], i, ZmogusZaidejas[i], zaidejai, KortuPaveikslelis, KortuPaveikslelisNew, ekranoIndeksas, ManoSkin, ZaidimoVeiksmuKainos, ArMinosAuga, ekranoKordinates);
 			if (!ZmogusZaidejas[i])
