@@ -11,13 +11,21 @@ static class Play
 {
 	public static readonly StringWriter Screen = new StringWriter();
 
-	// Starts a level afresh, with no save unless one is kept.
-	public static void Start(int level, int seed = 1, bool keepSave = false)
+	// Starts a level afresh, with no save unless one is kept; inspector changes the board's
+	// controller as its scene is loaded.
+	public static void Start(int level, int seed = 1, bool keepSave = false, System.Action<GameControleris> inspector = null)
 	{
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
 		if (!keepSave) PlayerPrefs.DeleteAll();
 		Engine.Reset(seed);
 		Host.Start(level);
+		if (inspector != null)
+		{
+			Engine.SceneLoader = n => { Scenes.Build(n); inspector(Game); };
+			Engine.LoadLevel(level);
+			Engine.Step();
+		}
+		Engine.Step();
 	}
 
 	public static void Do(string command) { Host.Execute(command, Screen); }

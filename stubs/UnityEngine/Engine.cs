@@ -125,7 +125,7 @@ namespace UnityEngine
 			}
 			if (m == null) return;
 			try { m.Invoke(b, null); }
-			catch (TargetInvocationException e) { throw e.InnerException; }
+			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 		}
 
 		internal static void RequestLoad(int n) { levelToLoad = n; }
