@@ -88,8 +88,8 @@ public static class Host
 		int steps = Math.Max(1, (int)Math.Ceiling(length / PixelsPerFrame));
 		Vector2 left = a, right = a, gap = new Vector2(d1 / 2, 0);
 		if (two) { left = a - gap; right = a + gap; }
-		Input.SetTouches(Finger(0, left, Vector2.zero, TouchPhase.Began), Finger(1, right, Vector2.zero, TouchPhase.Began));
-		if (!two) Input.SetTouches(Finger(0, left, Vector2.zero, TouchPhase.Began));
+		if (two) Input.SetTouches(Finger(0, left, Vector2.zero, TouchPhase.Began), Finger(1, right, Vector2.zero, TouchPhase.Began));
+		else Input.SetTouches(Finger(0, left, Vector2.zero, TouchPhase.Began));
 		Engine.Step();
 		for (int s = 1; s <= steps; s++)
 		{

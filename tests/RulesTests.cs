@@ -39,6 +39,19 @@ public class RulesTests
 	}
 
 	[Fact]
+	public void TheGameEndsWhenFewerThanTwoPlayersAreLeft()
+	{
+		Play.Start(1);
+		for (int player = 2; player <= 4; player++) Game.PridetiPinigu(player, -100);
+		Play.Do("wait 1");
+		Assert.False(Game.theEnd);
+		Game.PridetiPinigu(5, -100);
+		Play.Do("wait 1");
+		Assert.True(Game.theEnd);
+		Assert.True(Play.Shows("texture:restart"));
+	}
+
+	[Fact]
 	public void TheCardsOfferedFollowTheTileAndTheMoney()
 	{
 		Play.Start(1);
