@@ -14,7 +14,7 @@ namespace UnityEngine
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-		static List<MonoBehaviour> sleeping;
+		static bool loading;
 		static int levelToLoad = -1;
 		static int frame;
 
@@ -43,14 +43,12 @@ namespace UnityEngine
 			objects.Clear();
 			routines.Clear();
 			doomed.Clear();
-			sleeping = new List<MonoBehaviour>();
 			Application.loadedLevel = n;
+			loading = true;
 			SceneLoader(n);
-			var wake = sleeping;
-			sleeping = null;
+			loading = false;
 			foreach (var go in objects.ToArray())
 				foreach (var b in go.Behaviours()) Awake(b);
-			foreach (var b in wake) Awake(b);
 		}
 
 		// Clears everything, for a test that starts afresh.
@@ -107,8 +105,7 @@ namespace UnityEngine
 
 		internal static void Awake(MonoBehaviour b)
 		{
-			if (b.gameObject.template || b.awoken) return;
-			if (sleeping != null) { if (!sleeping.Contains(b)) sleeping.Add(b); return; }
+			if (loading || b.gameObject.template || b.awoken) return;
 			b.awoken = true;
 			Call(b, "Awake");
 		}

@@ -131,7 +131,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			var c = AddComponentUnawakened(type);
-			if (c is MonoBehaviour b && !template) Engine.Awake(b);
+			if (c is MonoBehaviour b) Engine.Awake(b);
 			return c;
 		}
 
