@@ -129,7 +129,7 @@ public static class Host
 			var text = go.GetComponent<TextMesh>();
 			var animation = go.animation;
 			bool playing = animation && animation.isPlaying;
-			if (!renderer && !text && !playing) continue;
+			if (!renderer && !text && !playing && !go.camera) continue;
 			var line = $"{go.name} at {go.transform.position}";
 			if (renderer) line += " colour " + renderer.material.color;
 			if (go.transform.localScale != Vector3.one) line += " scale " + go.transform.localScale;
