@@ -255,7 +255,7 @@ public class GameControleris : MonoBehaviour
 		ZaidejuVieta = new int[zaidejai.Length];
 		// One extra slot because money is indexed by 1-based player number.
 		ZaidejuPinigai = new int[zaidejai.Length + 1];
-		ZaidejasNezaidzia = new bool[ZaidejuSkacius];
+		ZaidejasNezaidzia = new bool[zaidejai.Length];
 		ZmogusZaidejas = new bool[zaidejai.Length];
 		LagngelioReiksmes lagngelioReiksmes = null;
 		for (int i = 0; i < langelioReiksmes.Length; i++)
@@ -297,7 +297,7 @@ public class GameControleris : MonoBehaviour
 				ZaidejasNezaidzia[j] = true;
 			}
 		}
-		SukurtiZaidejus(ZaidejuSkacius);
+		SukurtiZaidejus(zaidejai.Length);
 		Loading = false;
 		zaidimoBusena = 0;
 	}
@@ -308,7 +308,7 @@ public class GameControleris : MonoBehaviour
 		for (int i = 0; i < tempZaideju; i++)
 		{
 			// Players marked as not playing get no object, so their slot in zaidejai stays null.
-			// Pause checks each entry for this reason.
+			// Pause and SetupZaidejus check each entry for this reason.
 			if (!ZaidejasNezaidzia[i])
 			{
 				zaidejai[i] = (Transform)UnityEngine.Object.Instantiate(ZaidejoTemplate, base.transform.position, base.transform.rotation);
