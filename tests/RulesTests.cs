@@ -146,6 +146,9 @@ public class RulesTests
 		Assert.Equal(new[] { false, false, true, false, false }, Game.ZaidejasNezaidzia);
 		Assert.False(Game.zaidejai[2]);
 		Assert.Equal(-30, Game.GetPinigai(3));
+		Play.Do("key l");
+		Assert.Equal(5, Game.zaidejai.Length);
+		Assert.True(Game.ZaidejasNezaidzia[2] && Game.zaidejai[4]);
 	}
 
 	[Fact]
