@@ -101,7 +101,7 @@ namespace UnityEngine
 			for (float t = 0; t < seconds - 1e-4f && !QuitRequested; t += Time.deltaTime) Step();
 		}
 
-		static bool Ready(MonoBehaviour b) { return b && b.enabled && !b.gameObject.template; }
+		static bool Ready(MonoBehaviour b) { return b && b.enabled; }
 
 		internal static void Awake(MonoBehaviour b)
 		{

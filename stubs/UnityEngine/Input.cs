@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Space, Escape, A, D, F, L, P, S }
+	public enum KeyCode { Escape, L, P, S }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -31,10 +31,8 @@ namespace UnityEngine
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static bool GetKeyDown(string name) { return down.Contains(name); }
 		public static bool GetKeyUp(string name) { return up.Contains(name); }
-		public static bool GetKey(string name) { return held.Contains(name); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(Name(key)); }
 		public static bool GetKeyUp(KeyCode key) { return GetKeyUp(Name(key)); }
-		public static bool GetKey(KeyCode key) { return GetKey(Name(key)); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down.Contains(Mouse); }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up.Contains(Mouse); }
 		public static bool GetMouseButton(int button) { return button == 0 && held.Contains(Mouse); }

@@ -234,7 +234,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value.x, value.y, value.z); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public void LookAt(Vector3 target) { rotation = Quaternion.LookRotation(target - pos); }
