@@ -83,11 +83,7 @@ public class BoardTests
 	public void AnotherPlayersOfficeCostsATollAndMayBeDemolished()
 	{
 		NewGame();
-		for (int i = 2; i <= 12; i++)
-		{
-			Play.Game.PakeistiLangelioZaideja(i, 2);
-			Play.Game.PakeistiLangelioReiksme(i, 1);
-		}
+		for (int i = 2; i <= 12; i++) Play.Own(i, 2, 1);
 		RollAndWalk();
 		Assert.Equal(19, Play.Game.GetPinigai(1));
 		Assert.Equal(20, Play.Game.GetPinigai(2));
@@ -112,9 +108,7 @@ public class BoardTests
 	{
 		NewGame();
 		var game = Play.Game;
-		game.PakeistiLangelioZaideja(5, 1);
-		game.PakeistiLangelioReiksme(5, 2);
-		game.PakeistiLangelioPapildomaReiksme(5, 1);
+		Play.Own(5, 1, 2, 1);
 		game.GautiZVieta(0, 22);
 		var mover = game.zaidejai[0].GetComponent<FigureliuJudintojas>();
 		mover.currentWaypoint = 22;
@@ -138,8 +132,7 @@ public class BoardTests
 	{
 		NewGame();
 		var game = Play.Game;
-		game.PakeistiLangelioZaideja(7, 2);
-		game.PakeistiLangelioReiksme(7, 1);
+		Play.Own(7, 2, 1);
 		game.PridetiPinigu(2, -30);
 		Assert.Equal(-5, game.GetPinigai(2));
 		Assert.Equal(0, Play.Tile(7).langelioZaidejas);
@@ -197,8 +190,7 @@ public class BoardTests
 		Assert.False(Play.Game.pause);
 		Play.Do("key space");
 		Assert.Equal("anim_2", Play.Game.kauliukas.animation.playing);
-		Play.Game.PakeistiLangelioZaideja(4, 3);
-		Play.Game.PakeistiLangelioReiksme(4, 1);
+		Play.Own(4, 3, 1);
 		Play.Do("key s");
 		Assert.True(Play.Game.pause);
 		Assert.Equal(1, PlayerPrefs.GetInt("Zaidimas"));
@@ -237,8 +229,7 @@ public class BoardTests
 	{
 		NewGame();
 		var game = Play.Game;
-		game.PakeistiLangelioZaideja(3, 1);
-		game.PakeistiLangelioReiksme(3, 2);
+		Play.Own(3, 1, 2);
 		game.PridetiPinigu(1, -7);
 		game.PridetiPinigu(5, 9);
 		var old = game.zaidejai[4];

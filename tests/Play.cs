@@ -45,6 +45,14 @@ static class Play
 
 	public static LagngelioReiksmes Tile(int index) { return Game.waypoint[index].GetComponent<LagngelioReiksmes>(); }
 
+	// Gives a tile an owner, a value and an extra value through the controller, as a choice does.
+	public static void Own(int tile, int owner, int value, int extra = 0)
+	{
+		Game.PakeistiLangelioZaideja(tile, owner);
+		Game.PakeistiLangelioReiksme(tile, value);
+		Game.PakeistiLangelioPapildomaReiksme(tile, extra);
+	}
+
 	public static T Field<T>(object target, string name)
 	{
 		return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);

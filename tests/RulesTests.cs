@@ -16,13 +16,6 @@ public class RulesTests
 		return Play.Player(player);
 	}
 
-	static void Own(int tile, int owner, int value, int extra = 0)
-	{
-		Game.PakeistiLangelioZaideja(tile, owner);
-		Game.PakeistiLangelioReiksme(tile, value);
-		Game.PakeistiLangelioPapildomaReiksme(tile, extra);
-	}
-
 	[Fact]
 	public void DoublesKeepTheTurn()
 	{
@@ -55,9 +48,9 @@ public class RulesTests
 	public void TheCardsOfferedFollowTheTileAndTheMoney()
 	{
 		Play.Start(1);
-		Own(3, 1, 1);
-		Own(4, 1, 2);
-		Own(5, 1, 3);
+		Play.Own(3, 1, 1);
+		Play.Own(4, 1, 2);
+		Play.Own(5, 1, 3);
 		Assert.Equal(new[] { 0, 1, 3 }, Land(0, 2).PasirinkimoKortos);
 		Assert.Equal(new[] { 1, 2 }, Land(0, 3).PasirinkimoKortos);
 		Assert.Equal(new[] { 0, 3 }, Land(0, 4).PasirinkimoKortos);
@@ -72,8 +65,8 @@ public class RulesTests
 	public void TrapsAndIdolsPayTheirOwnerWithAndWithoutGrowth()
 	{
 		Play.Start(1);
-		Own(3, 2, 2, 3);
-		Own(5, 3, 3, 2);
+		Play.Own(3, 2, 2, 3);
+		Play.Own(5, 3, 3, 2);
 		Land(0, 3);
 		Assert.Equal(20 - 9, Game.GetPinigai(1));
 		Assert.Equal(20 + 9, Game.GetPinigai(2));
@@ -89,7 +82,7 @@ public class RulesTests
 		Play.Do("wait 2.02");
 		Assert.False(blast);
 		Play.Start(1, inspector: g => g.ArMinosAuga = false);
-		Own(3, 2, 2, 3);
+		Play.Own(3, 2, 2, 3);
 		Land(0, 3);
 		Assert.Equal(20 - 3, Game.GetPinigai(1));
 	}
@@ -98,7 +91,7 @@ public class RulesTests
 	public void AComputerDemolishesAnOfficeOnlyWithThreeTimesThePrice()
 	{
 		Play.Start(1);
-		Own(3, 3, 1);
+		Play.Own(3, 3, 1);
 		Land(1, 3);
 		Assert.Equal(19, Game.GetPinigai(2));
 		Assert.Equal(3, Play.Tile(3).langelioZaidejas);
@@ -113,13 +106,13 @@ public class RulesTests
 	public void TheSaleStopsOnceTheDebtIsCoveredAndPointsFollowTheTiles()
 	{
 		Play.Start(1, inspector: g => g.waypoint[3].GetComponent<LagngelioReiksmes>().langelioItaka = 2);
-		Own(3, 2, 3);
-		Own(6, 2, 1);
-		Own(9, 2, 2);
+		Play.Own(3, 2, 3);
+		Play.Own(6, 2, 1);
+		Play.Own(9, 2, 2);
 		Play.Player(1).PridetizaidejoTaskus();
 		Assert.Equal(4, Play.Player(1).zaidejoTaskai);
-		Own(12, 3, 1);
-		Own(15, 3, 1);
+		Play.Own(12, 3, 1);
+		Play.Own(15, 3, 1);
 		Game.PakeistiLangelioZaideja(3, 3);
 		Play.Player(2).PridetizaidejoTaskus();
 		Assert.Equal(4, Play.Player(2).zaidejoTaskai);
