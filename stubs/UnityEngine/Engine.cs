@@ -39,10 +39,7 @@ namespace UnityEngine
 		// Replaces the scene with level n at once; its objects wake after the loader has set them up.
 		public static void LoadLevel(int n)
 		{
-			foreach (var go in objects) go.destroyed = true;
-			objects.Clear();
-			routines.Clear();
-			doomed.Clear();
+			ClearScene();
 			Application.loadedLevel = n;
 			loading = true;
 			SceneLoader(n);
@@ -54,15 +51,21 @@ namespace UnityEngine
 		// Clears everything, for a test that starts afresh.
 		public static void Reset(int seed)
 		{
-			objects.Clear();
-			routines.Clear();
-			doomed.Clear();
+			ClearScene();
 			frame = 0;
 			levelToLoad = -1;
 			QuitRequested = false;
 			Input.Clear();
 			GUI.drawn.Clear();
 			Random.seed = seed;
+		}
+
+		static void ClearScene()
+		{
+			foreach (var go in objects) go.destroyed = true;
+			objects.Clear();
+			routines.Clear();
+			doomed.Clear();
 		}
 
 		// One frame: Start, Update, coroutines, LateUpdate, OnGUI, then destruction and level changes.
