@@ -161,11 +161,11 @@ public class FigureliuJudintojas : MonoBehaviour
 		KauliukoSkaicius=tempSkaicius;
 		eimasKauliuku=true;
 		ZaidejuVieta=tempVieta;
+		ArpradetiNuoEsamosVietos=tempNuoEsamosVietos;
 		// The path is planned before zaidejoEimas is set, so Update does not run a segment with
 		// stale markers.
 		JudetiPirmyn(tempVieta[ZaidejoNr]);
 		zaidejoEimas=true;
-		ArpradetiNuoEsamosVietos=tempNuoEsamosVietos;
 	}
 	
 	
@@ -174,9 +174,9 @@ public class FigureliuJudintojas : MonoBehaviour
 		KauliukoSkaicius=tempTiklsoVieta;
 		eimasIkiTikslo=true;
 		ZaidejuVieta=tempVieta;
+		ArpradetiNuoEsamosVietos=tempNuoEsamosVietos;
 		JudetiPirmyn(tempVieta[ZaidejoNr]);
 		zaidejoEimas=true;
-		ArpradetiNuoEsamosVietos=tempNuoEsamosVietos;
 	}
 	
 	public virtual void AtsirastiVietoje(int[] tempVieta)

@@ -35,8 +35,7 @@ public class EjimasKeliu : MonoBehaviour
 	public void Awake()
 	{
 		myTransform = transform;
-		// Random.Range(1, 6) with ints gives 1 to 5 only, never 6.
-		KauliukoSkaicius = Random.Range(1, 6);
+		KauliukoSkaicius = Random.Range(1, 7);
 	}
 
 	public void Start()
@@ -106,10 +105,12 @@ public class EjimasKeliu : MonoBehaviour
 		if (NonStop)
 		{
 			ZaidejoEjimas = true;
-			KauliukoSkaicius = Random.Range(1, 6);
+			KauliukoSkaicius = Random.Range(1, 7);
 		}
 		AiRinkimai temp = GetComponent<AiRinkimai>();
 		temp.KurZaidejas(waypoint[currentWaypoint], currentWaypoint);
 		temp.AiVeiksmas(waypoint[currentWaypoint]);
+		// The next roll heads for the tile after this one.
+		currentWaypoint++;
 	}
 }

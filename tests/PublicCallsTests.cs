@@ -20,6 +20,31 @@ public class PublicCallsTests
 		game.zaidejai[1].GetComponent<FigureliuJudintojas>().AtsirastiVietoje(game.ZaidejuVieta);
 		Assert.Equal(game.waypoint[6].position.x, game.zaidejai[1].position.x, 3);
 		Assert.Equal(game.waypoint[6].position.z, game.zaidejai[1].position.z, 3);
+		// Started from where they stand, the pieces set off without a jump.
+		var starts = new[] { game.zaidejai[2].position, game.zaidejai[3].position };
+		game.zaidejai[2].GetComponent<FigureliuJudintojas>().NueitiIkiLangelio(3, game.ZaidejuVieta, true);
+		game.zaidejai[3].GetComponent<FigureliuJudintojas>().IsmestasKauliukas(2, game.ZaidejuVieta, true);
+		Play.Do("wait 0.02");
+		Assert.True(Vector3.Distance(starts[0], game.zaidejai[2].position) < 0.5f);
+		Assert.True(Vector3.Distance(starts[1], game.zaidejai[3].position) < 0.5f);
+	}
+
+	// EjimasKeliu, the earlier walker, on the human's piece brought down onto the tiles' level.
+	[Fact]
+	public void TheEarlierWalkerWalksTheWholeRollEachTime()
+	{
+		Play.Start(1);
+		Play.Do("wait 1.2");
+		var piece = Play.Game.zaidejai[0];
+		piece.position = new Vector3(piece.position.x, 0, piece.position.z);
+		var walker = piece.gameObject.AddComponent<EjimasKeliu>();
+		walker.Setup(5, Play.Game.waypoint, true);
+		walker.Pirmyn(3);
+		Assert.True(Play.Until(() => !walker.ZaidejoEjimas, 10));
+		int first = Play.Player(0).ZLangelioVietosSkaicius;
+		walker.Pirmyn(3);
+		Assert.True(Play.Until(() => !walker.ZaidejoEjimas, 10));
+		Assert.Equal(first + 3, Play.Player(0).ZLangelioVietosSkaicius);
 	}
 
 	[Fact]
