@@ -378,7 +378,7 @@ public class GameControleris : MonoBehaviour
 				ZaidejuPinigai[j + 1] = startZaidejuPinigai[j];
 			}
 		}
-		SukurtiZaidejus(ZaidejuSkacius);
+		SukurtiZaidejus(zaidejai.Length);
 	}
 
 	public virtual void ExtraZaidejas()
@@ -941,14 +941,15 @@ public class GameControleris : MonoBehaviour
 		int num = 0;
 		int num2 = 0;
 		// The score is the sum of w over owned tiles. The second count includes tiles with w above
-		// 1 and stops at ZaidimoVeiksmuKainos[0] (SataboKaina, 5 by default).
+		// 1 that are not a lone idol (value 2) and stops at ZaidimoVeiksmuKainos[0] (SataboKaina,
+		// 5 by default).
 		for (int i = 0; i < langelioReiksmes.Length; i++)
 		{
 			if (langelioReiksmes[i].x == (float)tempZaidejas)
 			{
 				num = (int)((float)num + langelioReiksmes[i].w);
 				print("skaiciuoja");
-				if (langelioReiksmes[i].w > 1f && num2 < ZaidimoVeiksmuKainos[0] && langelioReiksmes[i].x != 2f)
+				if (langelioReiksmes[i].w > 1f && num2 < ZaidimoVeiksmuKainos[0] && langelioReiksmes[i].y != 2f)
 				{
 					num2++;
 				}

@@ -540,8 +540,9 @@ public class AiRinkimai : MonoBehaviour
 			if (ZmogusZaidejas)
 			{
 				PasirinkimoKortos = new int[1];
-				// Tile value 1 gives card 11 (pay the toll, then maybe demolish).
-				PasirinkimoKortos[0] = (int)(10 + ValdymoScriptas.GetLangelioReiksme(ZLangelioVietosSkaicius));
+				// Tile value 1 gives card 11 (pay the toll, then maybe demolish). The value is the one
+				// landed on, read before a trap changed the tile.
+				PasirinkimoKortos[0] = (int)(10 + langelioBusena);
 				zmogusGalvoja = true;
 			}
 		}

@@ -562,8 +562,8 @@ private bool ArMinosAuga;
 				{
 					PasirinkimoKortos = new int[1];	
 					// Tile value plus 5 picks the card image that shows what happened; the value
-					// is read after the effect above may have changed the tile.
-					PasirinkimoKortos[0] =(int)(5+ValdymoScriptas.GetLangelioReiksme(ZLangelioVietosSkaicius));
+					// is the one landed on, read before the effect above changed the tile.
+					PasirinkimoKortos[0] =(int)(5+temoLangelioPozicija1);
 					zmogusGalvoja=true;
 				}
 
@@ -696,7 +696,7 @@ private bool ArMinosAuga;
 				if(ZmogusZaidejas == true)
 				{
 					PasirinkimoKortos = new int[1];	
-					PasirinkimoKortos[0] =(int)(5+ValdymoScriptas.GetLangelioReiksme(ZLangelioVietosSkaicius));
+					PasirinkimoKortos[0] =(int)(5+temoLangelioPozicija1);
 					zmogusGalvoja=true;
 				}
 

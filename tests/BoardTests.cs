@@ -240,5 +240,10 @@ public class BoardTests
 		Assert.Equal(Enumerable.Repeat(20, 5), Enumerable.Range(1, 5).Select(game.GetPinigai));
 		Assert.False(old);
 		Assert.Equal(5, game.zaidejai.Count(p => p));
+		game.PridetiPinigu(2, -100);
+		Play.Do("wait 1");
+		game.Reset();
+		Assert.Equal(5, game.zaidejai.Length);
+		Assert.True(game.zaidejai[4] && !game.zaidejai[1]);
 	}
 }

@@ -67,14 +67,14 @@ public class RulesTests
 		Play.Start(1);
 		Play.Own(3, 2, 2, 3);
 		Play.Own(5, 3, 3, 2);
-		Land(0, 3);
+		Assert.Equal(new[] { 12 }, Land(0, 3).PasirinkimoKortos);
 		Assert.Equal(20 - 9, Game.GetPinigai(1));
 		Assert.Equal(20 + 9, Game.GetPinigai(2));
 		Assert.Equal(0, Play.Tile(3).langelioZaidejas);
 		Assert.Equal(0, Play.Tile(3).langelioReiksme);
 		var blast = Engine.Objects.Single(o => o.name == "Sprogimas(Clone)");
 		Game.GautiZPinigus(1, 40);
-		Land(0, 5);
+		Assert.Equal(new[] { 13 }, Land(0, 5).PasirinkimoKortos);
 		Assert.Equal(40 - 14, Game.GetPinigai(1));
 		Assert.Equal(20 + 14, Game.GetPinigai(3));
 		Assert.Equal(1, Play.Tile(5).langelioReiksme);
@@ -111,6 +111,7 @@ public class RulesTests
 		Play.Own(9, 2, 2);
 		Play.Player(1).PridetizaidejoTaskus();
 		Assert.Equal(4, Play.Player(1).zaidejoTaskai);
+		Assert.Equal(1, Play.Player(1).zaidejoItakosTaskai);
 		Play.Own(12, 3, 1);
 		Play.Own(15, 3, 1);
 		Game.PakeistiLangelioZaideja(3, 3);
