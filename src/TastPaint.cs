@@ -73,8 +73,8 @@ public class TastPaint : MonoBehaviour {
 					painterOn = true;
 					meniuOn = false;
 					// Raising the minimum means releasing reopens the menu only after at least two
-					// more cells.
-					minLangeliai = kurisLangelis + 1;
+					// more cells, or after the last cell when only one is left.
+					minLangeliai = Mathf.Min(kurisLangelis + 1, maxLangeliai - 1);
 				}
 			}
 			if(GUI.Button(new Rect(buttonPos4W, buttonPosH, buttonSizeW, buttonSizeW), KortuPaveikslelisNew[11])){
@@ -167,8 +167,9 @@ public class TastPaint : MonoBehaviour {
 							}
 						}
 				}
-				// The first cell goes down on the press itself and hides the hint image.
-				if(Input.GetMouseButtonDown(0) && kurisLangelis == 0){
+				// The first cell goes down on the press itself, where the ray hits the ground, and
+				// hides the hint image.
+				if(Input.GetMouseButtonDown(0) && kurisLangelis == 0 && Physics.Raycast (ray, out hit, 100.0f)){
 						PadetiObjekta(hit);
 						firstM = false;
 					}

@@ -48,9 +48,18 @@ public class EditorTests
 		Play.Do("drag 700 400 680 500 600 500");
 		Assert.True(Painted.Length > painted + 1);
 		Assert.True(Play.Shows("texture:continue_painting"));
+		var paint = Camera.main.GetComponent<TastPaint>();
+		paint.maxLangeliai = paint.kurisLangelis + 1;
+		Play.Click("continue_painting");
+		Play.Do("drag 600 500 500 500 400 500");
+		Assert.Equal(paint.maxLangeliai, Painted.Length);
+		Assert.True(Play.Shows("texture:finish_painting"));
 		Play.Click("paint_again");
 		Play.Do("wait 0.1");
 		Assert.Empty(Painted);
-		Assert.Equal(0, Camera.main.GetComponent<TastPaint>().kurisLangelis);
+		Assert.Equal(0, paint.kurisLangelis);
+		Camera.main.transform.position = new Vector3(0, 150, 0);
+		Play.Do("click 400 300");
+		Assert.Empty(Painted);
 	}
 }

@@ -128,6 +128,7 @@ namespace UnityEngine
 		public static float Clamp01(float value) { return Clamp(value, 0, 1); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float InverseLerp(float a, float b, float value) { return a != b ? Clamp01((value - a) / (b - a)) : 0; }
+		public static int Min(int a, int b) { return a < b ? a : b; }
 	}
 
 	public static class Random
