@@ -151,10 +151,11 @@ public class TastPaint : MonoBehaviour {
 		if(painterOn && !gameCamera.animation.isPlaying){
 		var ray = camera.ScreenPointToRay(Input.mousePosition);
 		var hit =  new RaycastHit();
+		var pataike = Physics.Raycast (ray, out hit, 100.0f);
 		Debug.DrawRay(ray.origin, ray.direction * 10, Color.yellow);
 				// A cell is added only while dragging over a hit within 100 units, below capacity,
 				// and farther than atstumasNutoles from the last cell.
-				if (Physics.Raycast (ray, out hit, 100.0f) && maxLangeliai > kurisLangelis && Input.GetMouseButton(0) ) {
+				if (pataike && maxLangeliai > kurisLangelis && Input.GetMouseButton(0) ) {
 						Debug.DrawRay(ray.origin, ray.direction, Color.red);
 						Debug.Log(hit.point);
 						
@@ -169,7 +170,7 @@ public class TastPaint : MonoBehaviour {
 				}
 				// The first cell goes down on the press itself, where the ray hits the ground, and
 				// hides the hint image.
-				if(Input.GetMouseButtonDown(0) && kurisLangelis == 0 && Physics.Raycast (ray, out hit, 100.0f)){
+				if(Input.GetMouseButtonDown(0) && kurisLangelis == 0 && pataike){
 						PadetiObjekta(hit);
 						firstM = false;
 					}
