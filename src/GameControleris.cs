@@ -163,22 +163,22 @@ public class GameControleris : MonoBehaviour
 
 	public virtual void ArZaidejaiZaidzia()
 	{
-		bool flag = false;
-		int num = 0;
+		bool zmogusZaidzia = false;
+		int zaidziaZaideju = 0;
 		for (int i = 0; i < zaidejai.Length; i++)
 		{
 			if (ZmogusZaidejas[i] && !ZaidejasNezaidzia[i])
 			{
-				flag = true;
+				zmogusZaidzia = true;
 			}
 			if (!ZaidejasNezaidzia[i])
 			{
-				num++;
+				zaidziaZaideju++;
 			}
 		}
-		print($"zaidzia zaideju: {num}/ Zmogus zaidzia: {flag}");
+		print($"zaidzia zaideju: {zaidziaZaideju}/ Zmogus zaidzia: {zmogusZaidzia}");
 		// The game ends when no human is still playing or fewer than two players remain.
-		if (!flag || num < 2)
+		if (!zmogusZaidzia || zaidziaZaideju < 2)
 		{
 			theEnd = true;
 		}
@@ -193,10 +193,10 @@ public class GameControleris : MonoBehaviour
 			{
 				if ((bool)zaidejai[i])
 				{
-					FigureliuJudintojas component = (FigureliuJudintojas)zaidejai[i].GetComponent(typeof(FigureliuJudintojas));
-					component.SetPause(TempPause);
-					AiRinkimai component2 = (AiRinkimai)zaidejai[i].GetComponent(typeof(AiRinkimai));
-					component2.SetPause(TempPause);
+					FigureliuJudintojas judintojas = (FigureliuJudintojas)zaidejai[i].GetComponent(typeof(FigureliuJudintojas));
+					judintojas.SetPause(TempPause);
+					AiRinkimai aiRinkimai = (AiRinkimai)zaidejai[i].GetComponent(typeof(AiRinkimai));
+					aiRinkimai.SetPause(TempPause);
 				}
 			}
 		}
@@ -211,16 +211,16 @@ public class GameControleris : MonoBehaviour
 			PlayerPrefs.SetInt($"Zaidejo Pinigai {i}", ZaidejuPinigai[i + 1]);
 			// Packs the player flags into one number: 10 for a human plus 1 for not playing. So 11
 			// is a human who is out, 1 is a computer who is out, 0 is a playing computer.
-			int num = 0;
+			int nustatymai = 0;
 			if (ZmogusZaidejas[i])
 			{
-				num = 10;
+				nustatymai = 10;
 			}
 			if (ZaidejasNezaidzia[i])
 			{
-				num++;
+				nustatymai++;
 			}
-			PlayerPrefs.SetInt($"Zaidejo Nustatymai {i}", num);
+			PlayerPrefs.SetInt($"Zaidejo Nustatymai {i}", nustatymai);
 		}
 		for (int j = 0; j < langelioReiksmes.Length; j++)
 		{
@@ -257,7 +257,7 @@ public class GameControleris : MonoBehaviour
 		ZaidejuPinigai = new int[zaidejai.Length + 1];
 		ZaidejasNezaidzia = new bool[zaidejai.Length];
 		ZmogusZaidejas = new bool[zaidejai.Length];
-		LagngelioReiksmes lagngelioReiksmes = null;
+		LagngelioReiksmes langelis = null;
 		for (int i = 0; i < langelioReiksmes.Length; i++)
 		{
 			langelioReiksmes[i].x = PlayerPrefs.GetInt($"langelio Reiksme {i}");
@@ -265,11 +265,11 @@ public class GameControleris : MonoBehaviour
 			langelioReiksmes[i].z = PlayerPrefs.GetInt($"langelio Papildoma Reiksme {i}");
 			// Pushes the loaded tile state back into the tile objects so their visuals match
 			// before players are recreated.
-			lagngelioReiksmes = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
-			lagngelioReiksmes.PakeistiLangelioZaideja((int)langelioReiksmes[i].x);
-			lagngelioReiksmes.PakeistiLangelioReiksme((int)langelioReiksmes[i].y);
-			lagngelioReiksmes.PakeistiLangelioPapildomaReiksme((int)langelioReiksmes[i].z);
-			lagngelioReiksmes.AtnaujintiLangeli();
+			langelis = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
+			langelis.PakeistiLangelioZaideja((int)langelioReiksmes[i].x);
+			langelis.PakeistiLangelioReiksme((int)langelioReiksmes[i].y);
+			langelis.PakeistiLangelioPapildomaReiksme((int)langelioReiksmes[i].z);
+			langelis.AtnaujintiLangeli();
 		}
 		for (int j = 0; j < zaidejai.Length; j++)
 		{
@@ -281,18 +281,18 @@ public class GameControleris : MonoBehaviour
 			}
 			ZaidejuPinigai[j + 1] = PlayerPrefs.GetInt($"Zaidejo Pinigai {j}");
 			ZaidejuVieta[j] = PlayerPrefs.GetInt($"Zaidejo Vieta {j}");
-			int num = PlayerPrefs.GetInt($"Zaidejo Nustatymai {j}");
+			int nustatymai = PlayerPrefs.GetInt($"Zaidejo Nustatymai {j}");
 			// Unpacks the flags written by SaveAll: subtract the human flag of 10 first, then a
 			// remainder of 1 means not playing.
-			if (num > 9)
+			if (nustatymai > 9)
 			{
 				Debug.Log("loaded - zmogus zaidejas");
-				num -= 10;
+				nustatymai -= 10;
 				ZmogusZaidejas[j] = true;
 			}
-			if (num == 1)
+			if (nustatymai == 1)
 			{
-				num--;
+				nustatymai--;
 				Debug.Log("loaded - nezaidzia");
 				ZaidejasNezaidzia[j] = true;
 			}
@@ -332,16 +332,16 @@ public class GameControleris : MonoBehaviour
 			{
 				continue;
 			}
-			AiRinkimai component = (AiRinkimai)zaidejai[i].GetComponent(typeof(AiRinkimai));
-			component.Setup(zaidejuSpalva[i + 1], i, ZmogusZaidejas[i], zaidejai, KortuPaveikslelis, KortuPaveikslelisNew, ekranoIndeksas, ManoSkin, ZaidimoVeiksmuKainos, ArMinosAuga, ekranoKordinates);
+			AiRinkimai aiRinkimai = (AiRinkimai)zaidejai[i].GetComponent(typeof(AiRinkimai));
+			aiRinkimai.Setup(zaidejuSpalva[i + 1], i, ZmogusZaidejas[i], zaidejai, KortuPaveikslelis, KortuPaveikslelisNew, ekranoIndeksas, ManoSkin, ZaidimoVeiksmuKainos, ArMinosAuga, ekranoKordinates);
 			if (!ZmogusZaidejas[i])
 			{
 				// Computer players move twice as fast as humans.
 				greitis = zaidejuGreitis * 2;
 			}
-			FigureliuJudintojas component2 = (FigureliuJudintojas)zaidejai[i].GetComponent(typeof(FigureliuJudintojas));
-			component2.Setup(greitis, waypoint, i, ZaidejuVieta);
-			component2.AtsirandaVisiZaidejai(ZaidejuVieta);
+			FigureliuJudintojas judintojas = (FigureliuJudintojas)zaidejai[i].GetComponent(typeof(FigureliuJudintojas));
+			judintojas.Setup(greitis, waypoint, i, ZaidejuVieta);
+			judintojas.AtsirandaVisiZaidejai(ZaidejuVieta);
 		}
 		// While loading, tile values come from PlayerPrefs, so re-reading them from the tiles here
 		// would overwrite the loaded state.
@@ -358,17 +358,17 @@ public class GameControleris : MonoBehaviour
 	{
 		ZaidejoEilesPradzia = true;
 		ZaidimoTuras = 0;
-		LagngelioReiksmes lagngelioReiksmes = null;
+		LagngelioReiksmes langelis = null;
 		for (int i = 0; i < langelioReiksmes.Length; i++)
 		{
-			lagngelioReiksmes = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
+			langelis = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
 			langelioReiksmes[i].x = startLangelioReiksmes[i].x;
 			langelioReiksmes[i].y = startLangelioReiksmes[i].y;
 			langelioReiksmes[i].z = startLangelioReiksmes[i].z;
-			lagngelioReiksmes.PakeistiLangelioZaideja((int)langelioReiksmes[i].x);
-			lagngelioReiksmes.PakeistiLangelioReiksme((int)langelioReiksmes[i].y);
-			lagngelioReiksmes.PakeistiLangelioPapildomaReiksme((int)langelioReiksmes[i].z);
-			lagngelioReiksmes.AtnaujintiLangeli();
+			langelis.PakeistiLangelioZaideja((int)langelioReiksmes[i].x);
+			langelis.PakeistiLangelioReiksme((int)langelioReiksmes[i].y);
+			langelis.PakeistiLangelioPapildomaReiksme((int)langelioReiksmes[i].z);
+			langelis.AtnaujintiLangeli();
 		}
 		for (int j = 0; j < zaidejai.Length; j++)
 		{
@@ -389,16 +389,16 @@ public class GameControleris : MonoBehaviour
 		// to the first active player and the round ends.
 		if (ZaidejuTuras[kurioZaidejoEile] > ZaidimoTuras)
 		{
-			bool flag = false;
+			bool rastas = false;
 			for (int i = 0; i < ZemelapioZaidejai.Length; i++)
 			{
-				if (!flag && ZemelapioZaidejai[i] > kurioZaidejoEile)
+				if (!rastas && ZemelapioZaidejai[i] > kurioZaidejoEile)
 				{
 					kurioZaidejoEile = ZemelapioZaidejai[i];
-					flag = true;
+					rastas = true;
 				}
 			}
-			if (!flag)
+			if (!rastas)
 			{
 				kurioZaidejoEile = ZemelapioZaidejai[0];
 				PasibaigeZaidimoTuras();
@@ -441,8 +441,8 @@ public class GameControleris : MonoBehaviour
 	public virtual void NewZaidejoZaidimas()
 	{
 		zaidimoBusena = 4;
-		FigureliuJudintojas component = (FigureliuJudintojas)zaidejai[kurioZaidejoEile].GetComponent(typeof(FigureliuJudintojas));
-		component.IsmestasKauliukas(kauliukoSkaicius, ZaidejuVieta, false);
+		FigureliuJudintojas judintojas = (FigureliuJudintojas)zaidejai[kurioZaidejoEile].GetComponent(typeof(FigureliuJudintojas));
+		judintojas.IsmestasKauliukas(kauliukoSkaicius, ZaidejuVieta, false);
 		ZaidejoEilesPabaiga = false;
 		ZaidejasVaiksto = true;
 	}
@@ -818,26 +818,26 @@ public class GameControleris : MonoBehaviour
 
 	public virtual void UpdateWaypoints()
 	{
-		LagngelioReiksmes lagngelioReiksmes = null;
+		LagngelioReiksmes langelis = null;
 		// Creates fresh value arrays sized to the current waypoints and records the starting
 		// values that Reset restores later.
 		langelioReiksmes = new Vector4[waypoint.Length];
 		startLangelioReiksmes = new Vector3[langelioReiksmes.Length];
 		for (int i = 0; i < waypoint.Length; i++)
 		{
-			lagngelioReiksmes = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
-			lagngelioReiksmes.Setup(zaidejuSpalva);
+			langelis = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
+			langelis.Setup(zaidejuSpalva);
 		}
 		for (int j = 0; j < langelioReiksmes.Length; j++)
 		{
-			lagngelioReiksmes = (LagngelioReiksmes)waypoint[j].GetComponent(typeof(LagngelioReiksmes));
-			langelioReiksmes[j].x = lagngelioReiksmes.GetLangelioZaidejas();
-			langelioReiksmes[j].y = lagngelioReiksmes.GetLangelioReiksme();
-			langelioReiksmes[j].z = lagngelioReiksmes.GetLangelioPapildomaReiksme();
-			langelioReiksmes[j].w = lagngelioReiksmes.GetLangelioItaka();
-			startLangelioReiksmes[j].x = lagngelioReiksmes.GetLangelioZaidejas();
-			startLangelioReiksmes[j].y = lagngelioReiksmes.GetLangelioReiksme();
-			startLangelioReiksmes[j].z = lagngelioReiksmes.GetLangelioPapildomaReiksme();
+			langelis = (LagngelioReiksmes)waypoint[j].GetComponent(typeof(LagngelioReiksmes));
+			langelioReiksmes[j].x = langelis.GetLangelioZaidejas();
+			langelioReiksmes[j].y = langelis.GetLangelioReiksme();
+			langelioReiksmes[j].z = langelis.GetLangelioPapildomaReiksme();
+			langelioReiksmes[j].w = langelis.GetLangelioItaka();
+			startLangelioReiksmes[j].x = langelis.GetLangelioZaidejas();
+			startLangelioReiksmes[j].y = langelis.GetLangelioReiksme();
+			startLangelioReiksmes[j].z = langelis.GetLangelioPapildomaReiksme();
 		}
 	}
 
@@ -864,25 +864,25 @@ public class GameControleris : MonoBehaviour
 	public virtual void PakeistiLangelioZaideja(int tempLangelioNumeris, int tempZaidejas)
 	{
 		langelioReiksmes[tempLangelioNumeris].x = tempZaidejas;
-		LagngelioReiksmes lagngelioReiksmes = null;
-		lagngelioReiksmes = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
-		lagngelioReiksmes.PakeistiLangelioZaideja((int)langelioReiksmes[tempLangelioNumeris].x);
+		LagngelioReiksmes langelis = null;
+		langelis = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
+		langelis.PakeistiLangelioZaideja((int)langelioReiksmes[tempLangelioNumeris].x);
 	}
 
 	public virtual void PakeistiLangelioReiksme(int tempLangelioNumeris, int tempReiksme)
 	{
 		langelioReiksmes[tempLangelioNumeris].y = tempReiksme;
-		LagngelioReiksmes lagngelioReiksmes = null;
-		lagngelioReiksmes = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
-		lagngelioReiksmes.PakeistiLangelioReiksme((int)langelioReiksmes[tempLangelioNumeris].y);
+		LagngelioReiksmes langelis = null;
+		langelis = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
+		langelis.PakeistiLangelioReiksme((int)langelioReiksmes[tempLangelioNumeris].y);
 	}
 
 	public virtual void PakeistiLangelioPapildomaReiksme(int tempLangelioNumeris, int tempReiksme)
 	{
 		langelioReiksmes[tempLangelioNumeris].z = tempReiksme;
-		LagngelioReiksmes lagngelioReiksmes = null;
-		lagngelioReiksmes = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
-		lagngelioReiksmes.PakeistiLangelioPapildomaReiksme((int)langelioReiksmes[tempLangelioNumeris].z);
+		LagngelioReiksmes langelis = null;
+		langelis = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
+		langelis.PakeistiLangelioPapildomaReiksme((int)langelioReiksmes[tempLangelioNumeris].z);
 	}
 
 	public virtual void PridetiPapildomusTaskus(int tempZaidejas)
@@ -938,8 +938,8 @@ public class GameControleris : MonoBehaviour
 
 	public virtual void GautiZTaskus(int tempZaidejas)
 	{
-		int num = 0;
-		int num2 = 0;
+		int taskai = 0;
+		int itakosTaskai = 0;
 		// The score is the sum of w over owned tiles. The second count includes tiles with w above
 		// 1 that are not a lone idol (value 2) and stops at ZaidimoVeiksmuKainos[0] (SataboKaina,
 		// 5 by default).
@@ -947,25 +947,25 @@ public class GameControleris : MonoBehaviour
 		{
 			if (langelioReiksmes[i].x == (float)tempZaidejas)
 			{
-				num = (int)((float)num + langelioReiksmes[i].w);
+				taskai = (int)((float)taskai + langelioReiksmes[i].w);
 				print("skaiciuoja");
-				if (langelioReiksmes[i].w > 1f && num2 < ZaidimoVeiksmuKainos[0] && langelioReiksmes[i].y != 2f)
+				if (langelioReiksmes[i].w > 1f && itakosTaskai < ZaidimoVeiksmuKainos[0] && langelioReiksmes[i].y != 2f)
 				{
-					num2++;
+					itakosTaskai++;
 				}
 			}
 		}
-		ZaidejuItakosTaskai[tempZaidejas - 1] = num2;
-		ZaidejuTaskai[tempZaidejas - 1] = num;
+		ZaidejuItakosTaskai[tempZaidejas - 1] = itakosTaskai;
+		ZaidejuTaskai[tempZaidejas - 1] = taskai;
 	}
 
 	public virtual void PridetiPinigu(int tempZaidejas, int tempPinigai)
 	{
 		zaidimoBusena = 4;
 		ZaidejuPinigai[tempZaidejas] += tempPinigai;
-		LagngelioReiksmes lagngelioReiksmes = (LagngelioReiksmes)waypoint[ZaidejuVieta[tempZaidejas - 1]].GetComponent(typeof(LagngelioReiksmes));
-		int langelioReiksme = lagngelioReiksmes.GetLangelioReiksme();
-		lagngelioReiksmes.UzrasoTexta(tempPinigai);
+		LagngelioReiksmes langelis = (LagngelioReiksmes)waypoint[ZaidejuVieta[tempZaidejas - 1]].GetComponent(typeof(LagngelioReiksmes));
+		int langelioReiksme = langelis.GetLangelioReiksme();
+		langelis.UzrasoTexta(tempPinigai);
 		// A negative balance first triggers the automatic sale of property. Only if money is still
 		// negative afterwards is the player removed.
 		if (ZaidejuPinigai[tempZaidejas] < 0)
@@ -992,13 +992,13 @@ public class GameControleris : MonoBehaviour
 			}
 		}
 		ZemelapioZaidejai = new int[ZaidejuSkacius];
-		int num = 0;
+		int kiek = 0;
 		for (int i = 0; i < zaidejai.Length; i++)
 		{
 			if (!ZaidejasNezaidzia[i])
 			{
-				ZemelapioZaidejai[num] = i;
-				num++;
+				ZemelapioZaidejai[kiek] = i;
+				kiek++;
 			}
 		}
 	}
@@ -1046,8 +1046,8 @@ public class GameControleris : MonoBehaviour
 			if (y == 1f || y == 3f)
 			{
 				ZaidejuPinigai[tempZaidejas] = (int)((float)ZaidejuPinigai[tempZaidejas] + (float)ZaidimoVeiksmuKainos[7] * langelioReiksmes[i].w);
-				AiRinkimai component = (AiRinkimai)zaidejai[tempZaidejas - 1].GetComponent(typeof(AiRinkimai));
-				component.PridetizaidejoTaskus();
+				AiRinkimai aiRinkimai = (AiRinkimai)zaidejai[tempZaidejas - 1].GetComponent(typeof(AiRinkimai));
+				aiRinkimai.PridetizaidejoTaskus();
 			}
 			PakeistiLangelioReiksme(i, 0);
 			PakeistiLangelioPapildomaReiksme(i, 0);
@@ -1089,36 +1089,36 @@ public class GameControleris : MonoBehaviour
 		}
 		// Layout is relative to screen width. With width 1200 and ekranoKordinates[1].x = 6, the
 		// card side is 200, and the menu buttons are that divided by ekranoKordinates[1].y.
-		int num = (int)((float)Screen.width / ekranoKordinates[1].x);
-		int num2 = (int)((float)num / ekranoKordinates[1].y);
-		int num3 = (int)((float)Screen.height - ekranoKordinates[0].x - (float)num);
-		int num4 = (int)ekranoKordinates[0].y;
-		int num5 = (int)((float)Screen.width - ekranoKordinates[0].y - (float)(num / 2));
-		int num6 = (int)((float)Screen.height - ekranoKordinates[0].x - (float)(num / 2));
-		int num7 = Screen.width / 2 - num;
-		int num8 = Screen.width / 2 + num - num2;
-		int num9 = (int)((float)(Screen.height / 2) - ekranoKordinates[0].x - (float)(num / 2));
+		int kortosDydis = (int)((float)Screen.width / ekranoKordinates[1].x);
+		int mygtukoDydis = (int)((float)kortosDydis / ekranoKordinates[1].y);
+		int kortosY = (int)((float)Screen.height - ekranoKordinates[0].x - (float)kortosDydis);
+		int kortosX = (int)ekranoKordinates[0].y;
+		int meniuMygtukoX = (int)((float)Screen.width - ekranoKordinates[0].y - (float)(kortosDydis / 2));
+		int meniuMygtukoY = (int)((float)Screen.height - ekranoKordinates[0].x - (float)(kortosDydis / 2));
+		int isNaujoX = Screen.width / 2 - kortosDydis;
+		int iMeniuX = Screen.width / 2 + kortosDydis - mygtukoDydis;
+		int pabaigosMeniuY = (int)((float)(Screen.height / 2) - ekranoKordinates[0].x - (float)(kortosDydis / 2));
 		GUI.skin = ManoSkin[0];
 		GUI.skin = ManoSkin[1];
 		if (meniu)
 		{
-			if (GUI.Button(new Rect(num7, num9, num2, num2), KortuPaveikslelisNew[8]))
+			if (GUI.Button(new Rect(isNaujoX, pabaigosMeniuY, mygtukoDydis, mygtukoDydis), KortuPaveikslelisNew[8]))
 			{
 				// Clearing "Zaidimas" means the reloaded level no longer matches the save, so it
 				// starts a new game instead of loading.
 				PlayerPrefs.SetInt("Zaidimas", 0);
 				Application.LoadLevel(Application.loadedLevel);
 			}
-			if (GUI.Button(new Rect(num8, num9, num2, num2), KortuPaveikslelisNew[9]))
+			if (GUI.Button(new Rect(iMeniuX, pabaigosMeniuY, mygtukoDydis, mygtukoDydis), KortuPaveikslelisNew[9]))
 			{
 				Application.LoadLevel(0);
 			}
 		}
-		if (PasirinkimoKortos.Length == 1 && !meniu && GUI.Button(new Rect(num4, num3, num, num), KortuPaveikslelisNew[PasirinkimoKortos[0]]))
+		if (PasirinkimoKortos.Length == 1 && !meniu && GUI.Button(new Rect(kortosX, kortosY, kortosDydis, kortosDydis), KortuPaveikslelisNew[PasirinkimoKortos[0]]))
 		{
 			Pasirinkimas(PasirinkimoKortos[0]);
 		}
-		if (!gameCamera.GetComponent<Animation>().isPlaying && !theEnd && GUI.Button(new Rect(num5, num6, num / 2, num / 2), KortuPaveikslelisNew[7]))
+		if (!gameCamera.GetComponent<Animation>().isPlaying && !theEnd && GUI.Button(new Rect(meniuMygtukoX, meniuMygtukoY, kortosDydis / 2, kortosDydis / 2), KortuPaveikslelisNew[7]))
 		{
 			print("meniu");
 			if (KameraMeniu)
@@ -1137,12 +1137,12 @@ public class GameControleris : MonoBehaviour
 			}
 		}
 		GUI.skin = ManoSkin[0];
-		GUIStyle gUIStyle = new GUIStyle();
-		gUIStyle.fontSize = num / 4;
-		gUIStyle.normal.textColor = Color.black;
+		GUIStyle myStyle = new GUIStyle();
+		myStyle.fontSize = kortosDydis / 4;
+		myStyle.normal.textColor = Color.black;
 		// Shows the current player's money, read at index kurioZaidejoEile + 1 because money is
 		// stored 1-based.
-		GUI.Box(new Rect(num4 + 15, ekranoKordinates[0].x, 150f, 30f), $"{string.Empty}{ZaidejuPinigai[kurioZaidejoEile + 1]}", gUIStyle);
+		GUI.Box(new Rect(kortosX + 15, ekranoKordinates[0].x, 150f, 30f), $"{string.Empty}{ZaidejuPinigai[kurioZaidejoEile + 1]}", myStyle);
 		if (pause)
 		{
 			return;
