@@ -191,7 +191,7 @@ public class GameControleris : MonoBehaviour
 		{
 			for (int i = 0; i < zaidejai.Length; i++)
 			{
-				if ((bool)zaidejai[i])
+				if (zaidejai[i])
 				{
 					FigureliuJudintojas judintojas = (FigureliuJudintojas)zaidejai[i].GetComponent(typeof(FigureliuJudintojas));
 					judintojas.SetPause(TempPause);
@@ -257,7 +257,6 @@ public class GameControleris : MonoBehaviour
 		ZaidejuPinigai = new int[zaidejai.Length + 1];
 		ZaidejasNezaidzia = new bool[zaidejai.Length];
 		ZmogusZaidejas = new bool[zaidejai.Length];
-		LagngelioReiksmes langelis = null;
 		for (int i = 0; i < langelioReiksmes.Length; i++)
 		{
 			langelioReiksmes[i].x = PlayerPrefs.GetInt($"langelio Reiksme {i}");
@@ -265,7 +264,7 @@ public class GameControleris : MonoBehaviour
 			langelioReiksmes[i].z = PlayerPrefs.GetInt($"langelio Papildoma Reiksme {i}");
 			// Pushes the loaded tile state back into the tile objects so their visuals match
 			// before players are recreated.
-			langelis = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
+			LagngelioReiksmes langelis = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
 			langelis.PakeistiLangelioZaideja((int)langelioReiksmes[i].x);
 			langelis.PakeistiLangelioReiksme((int)langelioReiksmes[i].y);
 			langelis.PakeistiLangelioPapildomaReiksme((int)langelioReiksmes[i].z);
@@ -273,11 +272,11 @@ public class GameControleris : MonoBehaviour
 		}
 		for (int j = 0; j < zaidejai.Length; j++)
 		{
-			if ((bool)zaidejai[j])
+			if (zaidejai[j])
 			{
 				// Existing pieces are destroyed before SukurtiZaidejus makes a new set, so no
 				// duplicates stay in the scene.
-				UnityEngine.Object.Destroy(zaidejai[j].gameObject);
+				Destroy(zaidejai[j].gameObject);
 			}
 			ZaidejuPinigai[j + 1] = PlayerPrefs.GetInt($"Zaidejo Pinigai {j}");
 			ZaidejuVieta[j] = PlayerPrefs.GetInt($"Zaidejo Vieta {j}");
@@ -311,7 +310,7 @@ public class GameControleris : MonoBehaviour
 			// Pause and SetupZaidejus check each entry for this reason.
 			if (!ZaidejasNezaidzia[i])
 			{
-				zaidejai[i] = (Transform)UnityEngine.Object.Instantiate(ZaidejoTemplate, base.transform.position, base.transform.rotation);
+				zaidejai[i] = (Transform)Instantiate(ZaidejoTemplate, transform.position, transform.rotation);
 			}
 		}
 		SetupZaidejus();
@@ -358,10 +357,9 @@ public class GameControleris : MonoBehaviour
 	{
 		ZaidejoEilesPradzia = true;
 		ZaidimoTuras = 0;
-		LagngelioReiksmes langelis = null;
 		for (int i = 0; i < langelioReiksmes.Length; i++)
 		{
-			langelis = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
+			LagngelioReiksmes langelis = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
 			langelioReiksmes[i].x = startLangelioReiksmes[i].x;
 			langelioReiksmes[i].y = startLangelioReiksmes[i].y;
 			langelioReiksmes[i].z = startLangelioReiksmes[i].z;
@@ -372,9 +370,9 @@ public class GameControleris : MonoBehaviour
 		}
 		for (int j = 0; j < zaidejai.Length; j++)
 		{
-			if ((bool)zaidejai[j])
+			if (zaidejai[j])
 			{
-				UnityEngine.Object.Destroy(zaidejai[j].gameObject);
+				Destroy(zaidejai[j].gameObject);
 				ZaidejuPinigai[j + 1] = startZaidejuPinigai[j];
 			}
 		}
@@ -479,16 +477,15 @@ public class GameControleris : MonoBehaviour
 			// The animation is picked by the total, and for totals that several face pairs can
 			// make, also by the first die LS, so the shown faces match the roll. For example 3+4
 			// and 2+5 both give 7 but play anim_7 and anim_7A.
-			int num = kauliukoSkaicius;
-			if (num == 2)
+			if (kauliukoSkaicius == 2)
 			{
 				kauliukas.GetComponent<Animation>().Play("anim_2");
 			}
-			else if (num == 3)
+			else if (kauliukoSkaicius == 3)
 			{
 				kauliukas.GetComponent<Animation>().Play("anim_3");
 			}
-			else if (num == 4)
+			else if (kauliukoSkaicius == 4)
 			{
 				if (LS == 1 || LS == 3)
 				{
@@ -499,7 +496,7 @@ public class GameControleris : MonoBehaviour
 					kauliukas.GetComponent<Animation>().Play("anim_4");
 				}
 			}
-			else if (num == 5)
+			else if (kauliukoSkaicius == 5)
 			{
 				if (LS == 1 || LS == 4)
 				{
@@ -510,7 +507,7 @@ public class GameControleris : MonoBehaviour
 					kauliukas.GetComponent<Animation>().Play("anim_5");
 				}
 			}
-			else if (num == 6)
+			else if (kauliukoSkaicius == 6)
 			{
 				if (LS == 2 || LS == 4)
 				{
@@ -525,7 +522,7 @@ public class GameControleris : MonoBehaviour
 					kauliukas.GetComponent<Animation>().Play("anim_6");
 				}
 			}
-			else if (num == 7)
+			else if (kauliukoSkaicius == 7)
 			{
 				if (LS == 2 || LS == 5)
 				{
@@ -540,7 +537,7 @@ public class GameControleris : MonoBehaviour
 					kauliukas.GetComponent<Animation>().Play("anim_7");
 				}
 			}
-			else if (num == 8)
+			else if (kauliukoSkaicius == 8)
 			{
 				if (LS == 2 || LS == 6)
 				{
@@ -555,7 +552,7 @@ public class GameControleris : MonoBehaviour
 					kauliukas.GetComponent<Animation>().Play("anim_8");
 				}
 			}
-			else if (num == 9)
+			else if (kauliukoSkaicius == 9)
 			{
 				if (LS == 6 || LS == 3)
 				{
@@ -566,7 +563,7 @@ public class GameControleris : MonoBehaviour
 					kauliukas.GetComponent<Animation>().Play("anim_9");
 				}
 			}
-			else if (num == 10)
+			else if (kauliukoSkaicius == 10)
 			{
 				if (LS == 6 || LS == 4)
 				{
@@ -577,11 +574,11 @@ public class GameControleris : MonoBehaviour
 					kauliukas.GetComponent<Animation>().Play("anim_10");
 				}
 			}
-			else if (num == 11)
+			else if (kauliukoSkaicius == 11)
 			{
 				kauliukas.GetComponent<Animation>().Play("anim_11");
 			}
-			else if (num == 12)
+			else if (kauliukoSkaicius == 12)
 			{
 				kauliukas.GetComponent<Animation>().Play("anim_12");
 			}
@@ -745,8 +742,7 @@ public class GameControleris : MonoBehaviour
 		}
 		if (mapEditor)
 		{
-			TastPaint tastPaint = null;
-			tastPaint = (TastPaint)gameCamera.GetComponent(typeof(TastPaint));
+			TastPaint tastPaint = (TastPaint)gameCamera.GetComponent(typeof(TastPaint));
 			langeliaiPaisymui = tastPaint.GetLangeliai();
 			// A save from this same map with LoadGame set rebuilds the tiles from stored X and Z
 			// positions, with Y taken from this object, and leaves editor mode.
@@ -756,19 +752,8 @@ public class GameControleris : MonoBehaviour
 				for (int i = 0; i < waypoint.Length; i++)
 				{
 					Debug.Log($"veikia {i}");
-					waypoint[i] = (Transform)UnityEngine.Object.Instantiate(langeliaiPaisymui[1], new Vector3(0f, 0f, 0f), Quaternion.identity);
-					float num = PlayerPrefs.GetFloat($"langelioVietaX{i}");
-					Vector3 position = waypoint[i].position;
-					position.x = num;
-					waypoint[i].position = position;
-					float y = base.transform.position.y;
-					Vector3 position2 = waypoint[i].position;
-					position2.y = y;
-					waypoint[i].position = position2;
-					float num2 = PlayerPrefs.GetFloat($"langelioVietaZ{i}");
-					Vector3 position3 = waypoint[i].position;
-					position3.z = num2;
-					waypoint[i].position = position3;
+					waypoint[i] = (Transform)Instantiate(langeliaiPaisymui[1], new Vector3(0f, 0f, 0f), Quaternion.identity);
+					waypoint[i].position = new Vector3(PlayerPrefs.GetFloat($"langelioVietaX{i}"), transform.position.y, PlayerPrefs.GetFloat($"langelioVietaZ{i}"));
 				}
 				print("veikia laoding");
 				mapEditor = false;
@@ -818,19 +803,18 @@ public class GameControleris : MonoBehaviour
 
 	public virtual void UpdateWaypoints()
 	{
-		LagngelioReiksmes langelis = null;
 		// Creates fresh value arrays sized to the current waypoints and records the starting
 		// values that Reset restores later.
 		langelioReiksmes = new Vector4[waypoint.Length];
 		startLangelioReiksmes = new Vector3[langelioReiksmes.Length];
 		for (int i = 0; i < waypoint.Length; i++)
 		{
-			langelis = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
+			LagngelioReiksmes langelis = (LagngelioReiksmes)waypoint[i].GetComponent(typeof(LagngelioReiksmes));
 			langelis.Setup(zaidejuSpalva);
 		}
 		for (int j = 0; j < langelioReiksmes.Length; j++)
 		{
-			langelis = (LagngelioReiksmes)waypoint[j].GetComponent(typeof(LagngelioReiksmes));
+			LagngelioReiksmes langelis = (LagngelioReiksmes)waypoint[j].GetComponent(typeof(LagngelioReiksmes));
 			langelioReiksmes[j].x = langelis.GetLangelioZaidejas();
 			langelioReiksmes[j].y = langelis.GetLangelioReiksme();
 			langelioReiksmes[j].z = langelis.GetLangelioPapildomaReiksme();
@@ -864,24 +848,21 @@ public class GameControleris : MonoBehaviour
 	public virtual void PakeistiLangelioZaideja(int tempLangelioNumeris, int tempZaidejas)
 	{
 		langelioReiksmes[tempLangelioNumeris].x = tempZaidejas;
-		LagngelioReiksmes langelis = null;
-		langelis = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
+		LagngelioReiksmes langelis = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
 		langelis.PakeistiLangelioZaideja((int)langelioReiksmes[tempLangelioNumeris].x);
 	}
 
 	public virtual void PakeistiLangelioReiksme(int tempLangelioNumeris, int tempReiksme)
 	{
 		langelioReiksmes[tempLangelioNumeris].y = tempReiksme;
-		LagngelioReiksmes langelis = null;
-		langelis = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
+		LagngelioReiksmes langelis = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
 		langelis.PakeistiLangelioReiksme((int)langelioReiksmes[tempLangelioNumeris].y);
 	}
 
 	public virtual void PakeistiLangelioPapildomaReiksme(int tempLangelioNumeris, int tempReiksme)
 	{
 		langelioReiksmes[tempLangelioNumeris].z = tempReiksme;
-		LagngelioReiksmes langelis = null;
-		langelis = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
+		LagngelioReiksmes langelis = (LagngelioReiksmes)waypoint[tempLangelioNumeris].GetComponent(typeof(LagngelioReiksmes));
 		langelis.PakeistiLangelioPapildomaReiksme((int)langelioReiksmes[tempLangelioNumeris].z);
 	}
 
@@ -895,7 +876,7 @@ public class GameControleris : MonoBehaviour
 		{
 			// Only the player's tiles with y 2 or 3 grow, each by one in z, and only when
 			// ArMinosAuga is set.
-			if (langelioReiksmes[i].x == (float)tempZaidejas && ((langelioReiksmes[i].y == 3f) || (langelioReiksmes[i].y == 2f)))
+			if (langelioReiksmes[i].x == tempZaidejas && (langelioReiksmes[i].y == 3f || langelioReiksmes[i].y == 2f))
 			{
 				PakeistiLangelioPapildomaReiksme(i, (int)(langelioReiksmes[i].z + 1f));
 			}
@@ -945,9 +926,9 @@ public class GameControleris : MonoBehaviour
 		// 5 by default).
 		for (int i = 0; i < langelioReiksmes.Length; i++)
 		{
-			if (langelioReiksmes[i].x == (float)tempZaidejas)
+			if (langelioReiksmes[i].x == tempZaidejas)
 			{
-				taskai = (int)((float)taskai + langelioReiksmes[i].w);
+				taskai = (int)(taskai + langelioReiksmes[i].w);
 				print("skaiciuoja");
 				if (langelioReiksmes[i].w > 1f && itakosTaskai < ZaidimoVeiksmuKainos[0] && langelioReiksmes[i].y != 2f)
 				{
@@ -964,7 +945,6 @@ public class GameControleris : MonoBehaviour
 		zaidimoBusena = 4;
 		ZaidejuPinigai[tempZaidejas] += tempPinigai;
 		LagngelioReiksmes langelis = (LagngelioReiksmes)waypoint[ZaidejuVieta[tempZaidejas - 1]].GetComponent(typeof(LagngelioReiksmes));
-		int langelioReiksme = langelis.GetLangelioReiksme();
 		langelis.UzrasoTexta(tempPinigai);
 		// A negative balance first triggers the automatic sale of property. Only if money is still
 		// negative afterwards is the player removed.
@@ -983,8 +963,7 @@ public class GameControleris : MonoBehaviour
 		// Rebuilds the ascending list of indices of players still in the game. ExtraZaidejas
 		// relies on this order to find the next player.
 		ZaidejuSkacius = zaidejai.Length;
-		bool[] zaidejasNezaidzia = ZaidejasNezaidzia;
-		foreach (bool zaidejasIsejo in zaidejasNezaidzia)
+		foreach (bool zaidejasIsejo in ZaidejasNezaidzia)
 		{
 			if (zaidejasIsejo)
 			{
@@ -1012,7 +991,7 @@ public class GameControleris : MonoBehaviour
 		ZaidejasNezaidzia[tempZaidejas - 1] = true;
 		// The piece is destroyed after 0.5 s and the state machine resumes after 0.7 s, so the
 		// removal finishes before the next player is chosen.
-		UnityEngine.Object.Destroy(zaidejai[tempZaidejas - 1].gameObject, 0.5f);
+		Destroy(zaidejai[tempZaidejas - 1].gameObject, 0.5f);
 		// A very large turn count keeps the loser permanently ahead of ZaidimoTuras, so turn
 		// selection always skips them.
 		ZaidejuTuras[tempZaidejas - 1] = 50000;
@@ -1035,7 +1014,7 @@ public class GameControleris : MonoBehaviour
 			float y = langelioReiksmes[i].y;
 			// Tiles are skipped once the debt is covered or when they belong to another player; x
 			// holds the owner as a 1-based player number.
-			if (!(ZaidejuPinigai[tempZaidejas] < 0) || !((float)tempZaidejas == x))
+			if (!(ZaidejuPinigai[tempZaidejas] < 0) || tempZaidejas != x)
 			{
 				continue;
 			}
@@ -1045,7 +1024,7 @@ public class GameControleris : MonoBehaviour
 			}
 			if (y == 1f || y == 3f)
 			{
-				ZaidejuPinigai[tempZaidejas] = (int)((float)ZaidejuPinigai[tempZaidejas] + (float)ZaidimoVeiksmuKainos[7] * langelioReiksmes[i].w);
+				ZaidejuPinigai[tempZaidejas] = (int)(ZaidejuPinigai[tempZaidejas] + ZaidimoVeiksmuKainos[7] * langelioReiksmes[i].w);
 				AiRinkimai aiRinkimai = (AiRinkimai)zaidejai[tempZaidejas - 1].GetComponent(typeof(AiRinkimai));
 				aiRinkimai.PridetizaidejoTaskus();
 			}
@@ -1089,15 +1068,15 @@ public class GameControleris : MonoBehaviour
 		}
 		// Layout is relative to screen width. With width 1200 and ekranoKordinates[1].x = 6, the
 		// card side is 200, and the menu buttons are that divided by ekranoKordinates[1].y.
-		int kortosDydis = (int)((float)Screen.width / ekranoKordinates[1].x);
-		int mygtukoDydis = (int)((float)kortosDydis / ekranoKordinates[1].y);
-		int kortosY = (int)((float)Screen.height - ekranoKordinates[0].x - (float)kortosDydis);
+		int kortosDydis = (int)(Screen.width / ekranoKordinates[1].x);
+		int mygtukoDydis = (int)(kortosDydis / ekranoKordinates[1].y);
+		int kortosY = (int)(Screen.height - ekranoKordinates[0].x - kortosDydis);
 		int kortosX = (int)ekranoKordinates[0].y;
-		int meniuMygtukoX = (int)((float)Screen.width - ekranoKordinates[0].y - (float)(kortosDydis / 2));
-		int meniuMygtukoY = (int)((float)Screen.height - ekranoKordinates[0].x - (float)(kortosDydis / 2));
+		int meniuMygtukoX = (int)(Screen.width - ekranoKordinates[0].y - kortosDydis / 2);
+		int meniuMygtukoY = (int)(Screen.height - ekranoKordinates[0].x - kortosDydis / 2);
 		int isNaujoX = Screen.width / 2 - kortosDydis;
 		int iMeniuX = Screen.width / 2 + kortosDydis - mygtukoDydis;
-		int pabaigosMeniuY = (int)((float)(Screen.height / 2) - ekranoKordinates[0].x - (float)(kortosDydis / 2));
+		int pabaigosMeniuY = (int)(Screen.height / 2 - ekranoKordinates[0].x - kortosDydis / 2);
 		GUI.skin = ManoSkin[0];
 		GUI.skin = ManoSkin[1];
 		if (meniu)
@@ -1142,13 +1121,13 @@ public class GameControleris : MonoBehaviour
 		myStyle.normal.textColor = Color.black;
 		// Shows the current player's money, read at index kurioZaidejoEile + 1 because money is
 		// stored 1-based.
-		GUI.Box(new Rect(kortosX + 15, ekranoKordinates[0].x, 150f, 30f), $"{string.Empty}{ZaidejuPinigai[kurioZaidejoEile + 1]}", myStyle);
+		GUI.Box(new Rect(kortosX + 15, ekranoKordinates[0].x, 150f, 30f), ZaidejuPinigai[kurioZaidejoEile + 1].ToString(), myStyle);
 		if (pause)
 		{
 			return;
 		}
 		GUI.skin = ManoSkin[1];
-		if (gameCamera.GetComponent<Animation>().isPlaying && !(judaMeniu >= (float)ZaiIcon.width / ekranoIndeksas))
+		if (gameCamera.GetComponent<Animation>().isPlaying && !(judaMeniu >= ZaiIcon.width / ekranoIndeksas))
 		{
 			judaMeniu += 50f * Time.deltaTime;
 		}
