@@ -450,9 +450,7 @@ public class AiRinkimai : MonoBehaviour
 	public void AiVeiksmas(Transform tempWaypoint)
 	{
 		waypoint = tempWaypoint;
-		var temp = ValdymoScriptas.GetLangelioReiksme(ZLangelioVietosSkaicius);
 		langelioItaka = (int)ValdymoScriptas.GetLangelioItaka(ZLangelioVietosSkaicius);
-		var langelioZaidejas = ValdymoScriptas.GetLangelioZaidejas(ZLangelioVietosSkaicius);
 		int PasGalStabas = 0;
 		int PasGalMina = 0;
 		int PasGalParama = 0;
