@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 [Serializable]
 public class test : MonoBehaviour
 {
@@ -10,7 +9,7 @@ public class test : MonoBehaviour
 
 	public virtual void Start () 
 	{
-		mina = (Transform) Object.Instantiate(minosTemplate, gameObject.transform.position, gameObject.transform.rotation);
+		mina = (Transform) Instantiate(minosTemplate, transform.position, transform.rotation);
 	}
 	
 	public virtual void Update () {
@@ -18,13 +17,13 @@ public class test : MonoBehaviour
 		// nothing.
 		if (Input.GetKeyUp("f") && mina != null)
 		{
-		Object.Destroy(mina.gameObject);
+		Destroy(mina.gameObject);
 		}
 
 		if (Input.GetKeyUp("d"))
 		{
 			// mina holds only the newest copy; earlier copies stay in the scene.
-			mina = (Transform) Object.Instantiate(minosTemplate, gameObject.transform.position, gameObject.transform.rotation);
+			mina = (Transform) Instantiate(minosTemplate, transform.position, transform.rotation);
 		}
 	}
 }
